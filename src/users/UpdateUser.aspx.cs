@@ -123,6 +123,7 @@ public partial class users_UpdateUser : System.Web.UI.Page
         txtRPFirstName.Text = txtFirstName.Text;
         txtRPStrNum.Text = txtStrNum.Text;
         txtRPStreet.Text = txtStreet.Text;
+        txtRPSuite.Text = txtSuite.Text;
         txtRPCity.Text = txtCity.Text;
         txtRPState.Text = txtState.Text;
         txtRPZip.Text = txtZip.Text;

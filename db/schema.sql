@@ -1,0 +1,11 @@
+-- The page's SQL joins text with +.
+CREATE OPERATOR + (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat);
+CREATE TABLE ALARM_COMPANIES (CompanyName text, AlarmNo text);
+CREATE TABLE LU2_LICENSE_FEE (LicenseType text, Fee numeric(8,2), NeedFirstName integer);
+CREATE TABLE ARAC_NUMBERS (ARACName text PRIMARY KEY, NextNum integer);
+CREATE TABLE LICENSE (ARACName text, AlarmNo text, LastName text, FirstName text, Field5 text, StrNum text, Field7 text, Street text, Field9 text, Field10 text, Suite text, City text, State text, Zip text, Phone1 text, Phone2 text, Field17 text, LicenseType text, MonitoredBy text, SoldBy text, ServicedBy text, InstalledBy text, Email text, Field24 text, Field25 text, Field26 text, Field27 text, Comments text, Field29 text, Field30 text, Field31 text, Field32 text, Field33 text, Field34 text, Field35 text, Field36 text, Field37 text, Field38 integer, Field39 integer, Field40 integer, Field41 integer, Field42 integer, Field43 integer, Field44 text, Field45 text, Field46 text, Field47 text, Field48 text, Field49 text, Field50 text, Field51 text, Field52 text, Field53 text, Field54 integer);
+CREATE TABLE RELATED_NAME (ARACName text, AlarmNo text, RelationType text, LicType text, LastName text, FirstName text, Field7 text, StrNum text, Field9 text, Street text, Field11 text, Field12 text, Suite text, City text, State text, Zip text, Phone1 text, Phone2 text, Phone3 text, Phone4 text, Field21 integer, Field22 text, Email text, Field24 text, Field25 text, Field26 text, Field27 text, Field28 text, Field29 text, Field30 text, Field31 text, Field32 text, Field33 integer, Field34 text, Field35 text, Field36 text, Field37 text, Field38 text);
+CREATE TABLE ACTION (ARACName text, AlarmNo text, LicType text, Field4 text, Field5 text, Field6 text, Field7 text, Field8 text, Field9 boolean, Field10 text, Field11 text, Field12 integer, Field13 integer, Field14 integer, Field15 text, Field16 text, Field17 integer, Field18 text, Field19 text, Field20 text, Field21 text, Field22 integer, Field23 integer, Field24 integer);
+INSERT INTO ALARM_COMPANIES VALUES ('Acme Alarms', '101'), ('O''Neil Security', '102'), ('Bell Monitoring', '103');
+INSERT INTO LU2_LICENSE_FEE VALUES ('Business', 50, 0), ('Residence', 25, 1);
+INSERT INTO ARAC_NUMBERS VALUES ('<Default>', 1000);
