@@ -69,22 +69,22 @@ public partial class users_UpdateUser : System.Web.UI.Page
         } // if (!IsPostBack)
     } // protected void Page_Load(object sender, EventArgs e)
 
-    protected string getACInList(string m)
+    protected string getACInList(string alarmNo)
     {
         string retVal = "N/A None - (-1)";
         // Quotes are doubled so that the code can be placed inside the SQL literal. If no company
         // matches, the result is the "N/A None" entry, which keeps it consistent with the list
         // format.
-        string tName = data.getOneField("SELECT CompanyName FROM ALARM_COMPANIES WHERE AlarmNo = '" + (m ?? "").Replace("'", "''") + "'", false);
+        string tName = data.getOneField("SELECT CompanyName FROM ALARM_COMPANIES WHERE AlarmNo = '" + (alarmNo ?? "").Replace("'", "''") + "'", false);
         if (!tName.Equals(""))
         {
             // This rebuilds the same "Name - (AlarmNo)" text as the list items, so the result can
             // match an item in the combo boxes.
-            retVal = tName + " - (" + m + ")";
+            retVal = tName + " - (" + alarmNo + ")";
         } // if (!tName.Equals(""))
 
         return retVal;
-    } // protected string getACInList(string m)
+    } // protected string getACInList(string alarmNo)
 
     protected void cbLocation_SelectedIndexChanged(object sender, EventArgs e)
     {
@@ -100,21 +100,21 @@ public partial class users_UpdateUser : System.Web.UI.Page
     {
         // Any value other than "0" shows the first-name box. When the box is hidden, its text is
         // cleared so a stale first name is not saved.
-        string tNeedLastName = data.getOneField("SELECT NeedFirstName FROM LU2_LICENSE_FEE WHERE LicenseType = '" + (s ?? "").Replace("'", "''") + "'", true);
-        if (!(tNeedLastName.Equals("0")))
+        string tNeedFirstName = data.getOneField("SELECT NeedFirstName FROM LU2_LICENSE_FEE WHERE LicenseType = '" + (s ?? "").Replace("'", "''") + "'", true);
+        if (!(tNeedFirstName.Equals("0")))
         {
             txtFirstName.Visible = true;
             // The last-name box is narrowed to 300 when the first-name box is shown and widened to
             // 500 when it is hidden, so the row takes about the same space either way.
             txtLastName.Width = 300;
-        } // if (!(tNeedLastName.Equals("0")))
+        } // if (!(tNeedFirstName.Equals("0")))
 
         else
         {
             txtFirstName.Text = "";
             txtFirstName.Visible = false;
             txtLastName.Width = 500;
-        } // else in if (!(tNeedLastName.Equals("0")))
+        } // else in if (!(tNeedFirstName.Equals("0")))
     } // protected void FixFirstName(string s)
 
     protected void btnCopySite_Click(object sender, EventArgs e)
