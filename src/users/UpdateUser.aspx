@@ -30,7 +30,6 @@
 </ajaxToolkit:TabPanel>
 <ajaxToolkit:TabPanel ID="tabRP" runat="server">
 <asp:Button ID="btnCopySite" runat="server" Text="Copy site" OnClick="btnCopySite_Click" />
-<asp:Label ID="lblRPPersonID" runat="server" />
 <asp:TextBox ID="txtRPLastName" runat="server" />
 <asp:TextBox ID="txtRPFirstName" runat="server" />
 <asp:TextBox ID="txtRPStrNum" runat="server" />

@@ -152,7 +152,6 @@ public partial class users_UpdateUser : System.Web.UI.Page
 
             // Add Account
             data.addLicenseRecordFull("<Default>", tAlarmNo, txtLastName.Text, txtFirstName.Text, "", txtStrNum.Text, "", txtStreet.Text, "", "", txtSuite.Text, txtCity.Text, txtState.Text, txtZip.Text, c1txtPhone1.Text, c1txtPhone2.Text, "Web-Updated", cbLocation.Text, tMonitoredBy, tSoldBy, tServicedBy, tInstalledBy, txtEmail.Text, DateTime.Today.ToShortDateString(), "", DateTime.Today.ToShortDateString(), "", txtComments.Text, "", "", "", "", "", "", "", "", "", 0, 0, 0, 0, 0, 0, "", "HmeWrkPh3Ph4", "", "", "", "", "", "", "", "", 0);
-            string tRPPersonID = lblRPPersonID.Text;
             // The responsible party is always added, even when every field is blank. The contacts,
             // by contrast, need a last name.
             data.addRelatedNameRecord("<Default>", tAlarmNo, "Responsible Party", "AR", txtRPLastName.Text, txtRPFirstName.Text, "", txtRPStrNum.Text, "", txtRPStreet.Text, "", "", txtRPSuite.Text, txtRPCity.Text, txtRPState.Text, txtRPZip.Text, txtRPPhone1.Text, txtRPPhone2.Text, txtRPPhone3.Text, txtRPPhone4.Text, 0, "HmeWrkPh3Ph4", txtRPEmail.Text, "", "", "", "", "", "", "", "", "", 0, "", "", "", "", "");
