@@ -214,13 +214,13 @@ public partial class users_UpdateUser : System.Web.UI.Page
             // The +4 skips the four characters of " - (". Removing every ")" then strips the
             // closing bracket, so "N/A None - (-1)" yields "-1".
             retVal = s.Substring(tPos + 4).Trim();
-        retVal = retVal.Replace(")", "").Trim();
+            retVal = retVal.Replace(")", "").Trim();
         } // if (tPos > -1)
         else
         {
             // Any entry without the " - (" marker is treated the same as the "N/A None" choice.
             retVal = "-1";
-        } // // else in if (tPos > -1)
+        } // else in if (tPos > -1)
         return retVal;
     } // protected string getCBValue(string s)
 
